@@ -22,16 +22,22 @@ while ((line = Console.ReadLine()) != null) {
 	}
 }
 
-// Runs the frames of the given seconds (one frame without them) with the key held.
+// Holds the key (if any) for the seconds (one frame without them), then runs one frame with it
+// released, so that the next press is a new one.
 static void Run(string seconds, string key = null) {
 	if (key != null) Engine.Keys.Add(Enum.Parse<KeyCode>(key));
-	int frames = seconds == null ? 1 : (int)Math.Round(float.Parse(seconds, System.Globalization.CultureInfo.InvariantCulture) * 60);
+	Frames(seconds == null ? 1 : (int)Math.Round(float.Parse(seconds, System.Globalization.CultureInfo.InvariantCulture) * 60));
+	if (key == null) return;
+	Engine.Keys.Clear();
+	Frames(1);
+}
+
+static void Frames(int frames) {
 	for (int i = 0; i < frames; i++) {
 		string scene = SceneManager.GetActiveScene().name;
 		Engine.Frame();
 		if (SceneManager.GetActiveScene().name != scene) Console.WriteLine("scene " + SceneManager.GetActiveScene().name);
 	}
-	Engine.Keys.Clear();
 }
 
 // Prints each active object with its position and what it shows or plays.
