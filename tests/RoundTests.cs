@@ -90,4 +90,52 @@ public class RoundTests {
 		Play.Seconds(1.5f);
 		Assert.Empty(Roots("Crash(Clone)"));
 	}
+
+	[Fact]
+	public void GreenStarMovesAlongItsVectorKeepsItsWorldScaleAndBreaksOnAStar() {
+		Play.Start("Main");
+		GameObject parent = new GameObject("Scaled");
+		parent.transform.position = new Vector3(-6, 3, 0);
+		GameObject old = new GameObject("OldGreen");
+		old.transform.parent = parent.transform;
+		old.transform.position = new Vector3(-6, 3, 0);
+		old.transform.rotation = Quaternion.Euler(0, 90, 0);
+		new GameObject("Vector").transform.parent = old.transform;
+		new GameObject("Image").transform.parent = old.transform;
+		old.AddComponent<Collider>();
+		GreenStar green = old.AddComponent<GreenStar>();
+		green.speed = 0.05f;
+		green.Crash = Prefab(0).GetComponent<Star>().Crash;
+		Play.Seconds(0.5f);
+		Assert.Equal(-4.5f, old.transform.position.x, 3);
+		Assert.Equal(3, old.transform.position.y, 3);
+		parent.transform.localScale = new Vector3(2, 2, 2);
+		Play.Seconds(0.1f);
+		Assert.Equal(1, old.transform.lossyScale.x, 3);
+		Launch(0, 1, 3, -90);
+		Play.Seconds(1);
+		Assert.True(old == null);
+		Assert.Single(Roots("Crash(Clone)"));
+	}
+
+	[Fact]
+	public void ArrowsTurnTheKingSwingHisHeadAndSwitchTheAnimator() {
+		Play.Start("Main");
+		Transform king = GameObject.Find("Player").transform, head = GameObject.Find("King_Head").transform;
+		Animator animator = king.GetComponent<Animator>();
+		Engine.Keys.Add(KeyCode.RightArrow);
+		Play.Seconds(0.5f);
+		Assert.Equal(30, king.eulerAngles.z, 2);
+		Assert.InRange(head.localRotation.eulerAngles.z, 265, 275);
+		Assert.True(animator.GetBool("isMove") && !animator.GetBool("isIdle"));
+		Engine.Keys.Clear();
+		Play.Seconds(1);
+		Assert.True(head.localRotation.eulerAngles.z < 2 || head.localRotation.eulerAngles.z > 358);
+		Assert.True(!animator.GetBool("isMove") && animator.GetBool("isIdle"));
+		Engine.Keys.Add(KeyCode.LeftArrow);
+		Play.Seconds(1);
+		Assert.Equal(330, king.eulerAngles.z, 2);
+		Assert.InRange(head.localRotation.eulerAngles.z, 85, 95);
+		Assert.True(animator.GetBool("isMove"));
+	}
 }
