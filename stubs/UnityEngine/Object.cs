@@ -9,8 +9,8 @@ namespace UnityEngine {
 	public class Object {
 		public virtual string name { get; set; }
 		internal bool destroyed;
-		internal int id = ++count;
-		internal static int count;
+		internal int id = ++ids;
+		internal static int ids;
 
 		static bool IsNull(Object o) { return ReferenceEquals(o, null) || o.destroyed; }
 		public static implicit operator bool(Object o) { return !IsNull(o); }
@@ -108,7 +108,7 @@ namespace UnityEngine {
 			Component copy = (Component)MemberwiseClone();
 			copy.gameObject = owner;
 			copy.awake = copy.started = false;
-			copy.id = ++count;
+			copy.id = ++ids;
 			return copy;
 		}
 	}
