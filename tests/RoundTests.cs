@@ -66,6 +66,7 @@ public class RoundTests {
 		Assert.Equal(2, red.position.y, 3);
 		Assert.Equal(1, yellow.position.x, 3);
 		Assert.True(green.position.y < -0.1f && green.position.x > -2.1f);
+		foreach (Transform star in new[] { red, green, yellow }) Object.Destroy(star.gameObject);
 
 		Play.Seconds(2.9f);
 		Transform stars = GameObject.Find("Stars").transform;
