@@ -1,9 +1,7 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
-using Object = UnityEngine.Object;
 
 public class JellyTests {
 
@@ -19,15 +17,6 @@ public class JellyTests {
 		GameObject last = Play.Field<GameObject>(maker, "clone");
 		while (Play.Field<GameObject>(maker, "clone") == last) Engine.Frame();
 		return Play.Field<GameObject>(maker, "clone").transform;
-	}
-
-	static Transform Launch(float x, float y) {
-		GameObject red = Play.Field<GameObject[]>(Play.Get<StarManager>("Manager"), "starList")[0];
-		return Object.Instantiate(red, new Vector3(x, y, 0), Quaternion.Euler(0, 90, 0)).transform;
-	}
-
-	static GameObject[] Roots(string name) {
-		return SceneManager.GetActiveScene().GetRootGameObjects().Where(g => g.name == name).ToArray();
 	}
 
 	static float Out(Transform child) { return Vector3.Distance(child.position, Vector3.zero); }
@@ -88,7 +77,7 @@ public class JellyTests {
 		Transform group = NextGroup();
 		Play.Seconds(3);
 		Transform jelly = group.Find("Child2");
-		Transform star = Launch(jelly.position.x, jelly.position.y);
+		Transform star = Play.Launch(0, jelly.position.x, jelly.position.y, 90);
 		Play.Seconds(2 / 60f);
 		Assert.Same(jelly, star.parent);
 		Assert.True(jelly.GetComponent<StarGet>().Get && star.GetComponent<Star>().Snach);
@@ -101,20 +90,20 @@ public class JellyTests {
 
 		ScoreManager score = Play.Get<ScoreManager>("ScoreManager");
 		Assert.Equal((0.1f, 0f, 0f, 1), (score.RedScore, score.GreenScore, score.YellowScore, score.R_COUNT));
-		GameObject[] pops = Roots("FontObject(Clone)").OrderBy(p => p.GetComponent<SpriteRenderer>().sprite.name).ToArray();
+		GameObject[] pops = Play.Roots("FontObject(Clone)").OrderBy(p => p.GetComponent<SpriteRenderer>().sprite.name).ToArray();
 		Assert.Equal(new[] { "GreenDown", "RedUp", "YellowDown" }, pops.Select(p => p.GetComponent<SpriteRenderer>().sprite.name));
 		Assert.Equal(2, pops[1].transform.position.y - pops[0].transform.position.y, 3);
 		Assert.Single(pops, p => p.GetComponent<AudioSource>().isPlaying);
-		Assert.Single(Roots("Kirameki(Clone)"));
+		Assert.Single(Play.Roots("Kirameki(Clone)"));
 		Play.Seconds(1.1f);
-		Assert.Empty(Roots("FontObject(Clone)"));
+		Assert.Empty(Play.Roots("FontObject(Clone)"));
 	}
 
 	[Fact]
 	public void OnlyTheFirstJellyToTouchAStarTakesIt() {
 		StartQuiet();
 		Transform group = NextGroup();
-		Transform star = Launch(0, 0);
+		Transform star = Play.Launch(0, 0, 0, 90);
 		Play.Seconds(1 / 60f);
 		Transform taker = Assert.Single(group.Cast<Transform>(), c => c.GetComponent<StarGet>().Get);
 		Assert.Same(taker, star.parent);
@@ -125,19 +114,19 @@ public class JellyTests {
 		Play.Start("Main");
 		ScoreManager score = Play.Get<ScoreManager>("ScoreManager");
 		Play.Seconds(0.1f);
-		Assert.Empty(Roots("Smoke(Clone)"));
+		Assert.Empty(Play.Roots("Smoke(Clone)"));
 		score.PointPlus(0.5f, 0.2f, 0);
 		Play.Seconds(1 / 60f);
 		Assert.Equal(new[] { 0.5f, 0.2f, 0 }, new[] { "RedBar", "GreenBar", "YellowBar" }.Select(b => Play.Get<Image>(b).fillAmount));
 		Assert.True(GameObject.Find("_R") != null && GameObject.Find("_RGY") == null);
 		Assert.Equal("RankD7", score.FinalRank);
-		Assert.Single(Roots("Smoke(Clone)"));
+		Assert.Single(Play.Roots("Smoke(Clone)"));
 		score.PointPlus(2, 0.3f, 1);
 		Play.Seconds(1 / 60f);
 		Assert.Equal(new[] { 1, 0.5f, 1 }, new[] { "RedBar", "GreenBar", "YellowBar" }.Select(b => Play.Get<Image>(b).fillAmount));
 		Assert.True(GameObject.Find("_RY") != null && GameObject.Find("_R") == null);
 		Assert.Equal("RankA3", score.FinalRank);
-		Assert.Equal(2, Roots("Smoke(Clone)").Length);
+		Assert.Equal(2, Play.Roots("Smoke(Clone)").Length);
 	}
 
 	[Theory]

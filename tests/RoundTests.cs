@@ -1,6 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
@@ -9,16 +8,6 @@ public class RoundTests {
 
 	static string Clock() {
 		return Play.Get<Image>("NumberMinute").sprite.name + ":" + Play.Get<Image>("NumberTen").sprite.name + Play.Get<Image>("NumberOne").sprite.name;
-	}
-
-	static GameObject[] Roots(string name) {
-		return SceneManager.GetActiveScene().GetRootGameObjects().Where(g => g.name == name).ToArray();
-	}
-
-	static GameObject Prefab(int colour) { return Play.Field<GameObject[]>(Play.Get<StarManager>("Manager"), "starList")[colour]; }
-
-	static Transform Launch(int colour, float x, float y, float yTurn) {
-		return Object.Instantiate(Prefab(colour), new Vector3(x, y, 0), Quaternion.Euler(0, yTurn, 0)).transform;
 	}
 
 
@@ -58,7 +47,7 @@ public class RoundTests {
 	public void StarsComeAfterTheCountdownInShuffledCountsAndFlyByColour() {
 		Play.Start("Main");
 		StarManager manager = Play.Get<StarManager>("Manager");
-		Transform red = Launch(0, -5, 2, 90), green = Launch(1, -5, 0, 90), yellow = Launch(2, -5, -2, 90);
+		Transform red = Play.Launch(0, -5, 2, 90), green = Play.Launch(1, -5, 0, 90), yellow = Play.Launch(2, -5, -2, 90);
 		Play.Seconds(1);
 		int[] order = Play.Field<int[]>(manager, "createList");
 		Assert.Equal(new[] { 10, 10, 10 }, new[] { 0, 1, 2 }.Select(c => order.Count(o => o == c)));
@@ -80,16 +69,16 @@ public class RoundTests {
 	[Fact]
 	public void StarsThatMeetBreakWithOneSoundAndLeavingTheFieldRemovesAFreeStar() {
 		Play.Start("Main");
-		Transform a = Launch(0, -1, 4, 90), b = Launch(2, 1, 4, -90), leaving = Launch(0, 9, -4, 90), held = Launch(1, 9.8f, 4, 90);
+		Transform a = Play.Launch(0, -1, 4, 90), b = Play.Launch(2, 1, 4, -90), leaving = Play.Launch(0, 9, -4, 90), held = Play.Launch(1, 9.8f, 4, 90);
 		held.GetComponent<Star>().Snach = true;
 		Play.Seconds(0.5f);
 		Assert.True(a == null && b == null && leaving == null);
 		Assert.True(held != null);
-		GameObject[] crashes = Roots("Crash(Clone)");
+		GameObject[] crashes = Play.Roots("Crash(Clone)");
 		Assert.Equal(2, crashes.Length);
 		Assert.Single(crashes, c => c.GetComponent<AudioSource>().isPlaying);
 		Play.Seconds(1.5f);
-		Assert.Empty(Roots("Crash(Clone)"));
+		Assert.Empty(Play.Roots("Crash(Clone)"));
 	}
 
 	[Fact]
@@ -106,17 +95,17 @@ public class RoundTests {
 		old.AddComponent<Collider>();
 		GreenStar green = old.AddComponent<GreenStar>();
 		green.speed = 0.05f;
-		green.Crash = Prefab(0).GetComponent<Star>().Crash;
+		green.Crash = Play.Field<GameObject[]>(Play.Get<StarManager>("Manager"), "starList")[0].GetComponent<Star>().Crash;
 		Play.Seconds(0.5f);
 		Assert.Equal(-4.5f, old.transform.position.x, 3);
 		Assert.Equal(3, old.transform.position.y, 3);
 		parent.transform.localScale = new Vector3(2, 2, 2);
 		Play.Seconds(0.1f);
 		Assert.Equal(1, old.transform.lossyScale.x, 3);
-		Launch(0, 1, 3, -90);
+		Play.Launch(0, 1, 3, -90);
 		Play.Seconds(1);
 		Assert.True(old == null);
-		Assert.Single(Roots("Crash(Clone)"));
+		Assert.Single(Play.Roots("Crash(Clone)"));
 	}
 
 	[Fact]
