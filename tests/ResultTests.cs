@@ -33,8 +33,11 @@ public class ResultTests {
 		Assert.Equal("S級", Play.Get<Text>("RankText").text);
 		Play.Hold(KeyCode.Space);
 		Assert.Null(GameObject.Find("Finish"));
-		Play.Seconds(5);
+		Play.Seconds(1);
 		AudioSource[] audio = Play.Get<ResultUI>("ResultUI").GetComponents<AudioSource>();
+		Assert.True(audio[1].isPlaying);
+		Assert.Equal("RankS", audio[1].clip.name);
+		Play.Seconds(4);
 		Assert.Equal(-200, GameObject.Find("Mask").transform.position.y, 3);
 		Assert.True(audio[1].isPlaying && audio[1].loop);
 		Assert.Equal("ResultBGM", audio[1].clip.name);
