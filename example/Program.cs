@@ -22,14 +22,16 @@ while ((line = Console.ReadLine()) != null) {
 	}
 }
 
-// Holds the key (if any) for the seconds (one frame without them), then runs one frame with it
-// released, so that the next press is a new one.
+// Holds the key (if any) for the seconds (one frame without them). A held key is released for one
+// frame before the next command's frames, so that the next press is a new one and `show` sees the
+// screen while it is held.
 static void Run(string seconds, string key = null) {
+	if (Engine.Keys.Count > 0) {
+		Engine.Keys.Clear();
+		Frames(1);
+	}
 	if (key != null) Engine.Keys.Add(Enum.Parse<KeyCode>(key));
 	Frames(seconds == null ? 1 : (int)Math.Round(float.Parse(seconds, System.Globalization.CultureInfo.InvariantCulture) * 60));
-	if (key == null) return;
-	Engine.Keys.Clear();
-	Frames(1);
 }
 
 static void Frames(int frames) {
@@ -40,7 +42,8 @@ static void Frames(int frames) {
 	}
 }
 
-// Prints each active object with its position and what it shows or plays.
+// Prints each active object with its position, what it shows or plays, its z angle against
+// its parent and its scale where they aren't 0 and 1, and an Animator's isMove or isIdle.
 static void Show() {
 	Console.WriteLine("[" + SceneManager.GetActiveScene().name + "]");
 	foreach (GameObject root in SceneManager.GetActiveScene().GetRootGameObjects()) ShowObject(root, "  ");
@@ -59,6 +62,12 @@ static void ShowObject(GameObject go, string indent) {
 	foreach (AudioSource audio in go.GetComponents<AudioSource>())
 		if (audio.isPlaying) what += " plays " + (audio.clip ? audio.clip.name : "-");
 	if (go.GetComponent<ParticleSystem>() != null && go.GetComponent<ParticleSystem>().isPlaying) what += " particles";
+	double angle = Math.Round(go.transform.localRotation.eulerAngles.z) % 360;
+	if (angle != 0) what += " angle " + angle;
+	Vector3 scale = go.transform.localScale;
+	if (scale.x != 1 || scale.y != 1 || scale.z != 1) what += " scale " + scale;
+	Animator anim = go.GetComponent<Animator>();
+	if (anim != null) what += anim.GetBool("isMove") ? " isMove" : anim.GetBool("isIdle") ? " isIdle" : "";
 	Console.WriteLine(indent + go.name + " " + go.transform.position + what);
 	foreach (Transform child in go.transform) ShowObject(child.gameObject, indent + "  ");
 }
