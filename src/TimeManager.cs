@@ -189,7 +189,8 @@ public class TimeManager : MonoBehaviour {
 			if(GameObject.FindGameObjectWithTag("child3")!=null)
 				GameObject.FindGameObjectWithTag("child3").GetComponent<StarGet>().enabled=false; 
 			if(GameObject.FindGameObjectWithTag("child4")!=null)
-				GameObject.Find("Manager").GetComponent<StarManager>().enabled=false;
+				GameObject.FindGameObjectWithTag("child4").GetComponent<StarGet>().enabled=false;
+			GameObject.Find("Manager").GetComponent<StarManager>().enabled=false;
 			
 			GameObject.Find("InstantiateManager").GetComponent<ChildInstantiateManager>().enabled=false;
 			// Turning on ProcessFinish is what lets the time-up logo eventually load the result

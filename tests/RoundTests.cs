@@ -31,11 +31,11 @@ public class RoundTests {
 		Play.Seconds(10.3f);
 		Assert.Equal("0:00", Clock());
 		Assert.False(Play.Get<ChildInstantiateManager>("InstantiateManager").enabled);
-		for (int i = 1; i <= 3; i++) {
+		for (int i = 1; i <= 4; i++) {
 			GameObject child = GameObject.FindGameObjectWithTag("child" + i);
 			Assert.True(child == null || !child.GetComponent<StarGet>().enabled);
 		}
-		Assert.Equal(GameObject.FindGameObjectWithTag("child4") == null, Play.Get<StarManager>("Manager").enabled);
+		Assert.False(Play.Get<StarManager>("Manager").enabled);
 		Assert.NotNull(GameObject.Find("ProcessCollider"));
 		Play.Seconds(0.8f);
 		Assert.Equal("Main", Play.Scene);
