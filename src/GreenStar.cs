@@ -30,7 +30,7 @@ public class GreenStar : StartBase{
 	void Update () {
 
 		//Z回転値のみ取得
-		this.gameObject.transform.localRotation = Quaternion.Euler (0, 0, this.gameObject.transform.localRotation.z);
+		this.gameObject.transform.localRotation = Quaternion.Euler (0, 0, this.gameObject.transform.localRotation.eulerAngles.z);
  
 		Move ();
 		// Runs after Move so the scale is restored in the same frame.

@@ -99,6 +99,10 @@ public class RoundTests {
 		Play.Seconds(0.5f);
 		Assert.Equal(-4.5f, old.transform.position.x, 3);
 		Assert.Equal(3, old.transform.position.y, 3);
+		old.transform.localRotation = Quaternion.Euler(0, 0, 30);
+		Play.Seconds(0.1f);
+		Assert.Equal(30, old.transform.localRotation.eulerAngles.z, 2);
+		old.transform.localRotation = Quaternion.identity;
 		parent.transform.localScale = new Vector3(2, 2, 2);
 		Play.Seconds(0.1f);
 		Assert.Equal(1, old.transform.lossyScale.x, 3);
