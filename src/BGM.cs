@@ -24,7 +24,7 @@ public class BGM : MonoBehaviour {
 
 	void Update () {
 		
-		if(SceneManager.GetActiveScene().name=="Title" && once==false){
+		if(SceneManager.GetActiveScene().name=="Title" && (once==false || !aud.isPlaying)){
 			once=true;
 			aud.Play();
 		}

@@ -72,6 +72,7 @@ public class StartTests {
 		Play.Hold(KeyCode.Escape);
 		Play.Seconds(0.6f);
 		Assert.Equal("Title", Play.Scene);
+		Assert.True(audio.isPlaying);
 	}
 
 	[Fact]
