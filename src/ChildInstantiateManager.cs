@@ -41,7 +41,7 @@ public class ChildInstantiateManager : MonoBehaviour {
 			// The timer resets to zero instead of subtracting span, so time beyond span is dropped
 			// and the interval can drift slightly longer.
 			time = 0;
-			clone = Instantiate(childjellies,transform.position,child.transform.rotation) as GameObject;
+			clone = Instantiate(childjellies,transform.position,child.transform.rotation);
 			clone.transform.parent = child.transform;
 
 			AS.PlayOneShot(AS.clip);

@@ -33,7 +33,7 @@ public class FontEffect : MonoBehaviour {
 		//赤が下がったら
 		if (Red < 0) {
 			// Z of -5 draws the pop-up in front of the stars.
-			GameObject effect = Instantiate (fontObject, position + new Vector3 (0, -1, -5), Quaternion.Euler (0, 0, 0)) as GameObject;
+			GameObject effect = Instantiate (fontObject, position + new Vector3 (0, -1, -5), Quaternion.Euler (0, 0, 0));
 			// spriteList order is red down, red up, green down, green up, yellow down, yellow up,
 			// so it needs six entries.
 			effect.GetComponent<SpriteRenderer> ().sprite = spriteList [0];
@@ -44,7 +44,7 @@ public class FontEffect : MonoBehaviour {
 		}
 		//赤が上がったら
 		if (Red > 0) {
-			GameObject effect = Instantiate (fontObject, position + new Vector3 (0, 1, -5), Quaternion.Euler (0, 0, 0)) as GameObject;
+			GameObject effect = Instantiate (fontObject, position + new Vector3 (0, 1, -5), Quaternion.Euler (0, 0, 0));
 			effect.GetComponent<SpriteRenderer> ().sprite = spriteList [1];
 			if (isPlaySound == false) {
 				isPlaySound = true;
@@ -53,7 +53,7 @@ public class FontEffect : MonoBehaviour {
 		}
 		//緑が下がったら
 		if (Green < 0) {
-			GameObject effect = Instantiate (fontObject, position + new Vector3 (0, -1, -5), Quaternion.Euler (0, 0, 0)) as GameObject;
+			GameObject effect = Instantiate (fontObject, position + new Vector3 (0, -1, -5), Quaternion.Euler (0, 0, 0));
 			effect.GetComponent<SpriteRenderer> ().sprite = spriteList [2];
 			if (isPlaySound == false) {
 				isPlaySound = true;
@@ -62,7 +62,7 @@ public class FontEffect : MonoBehaviour {
 		}
 		//緑が上がったら
 		if (Green > 0) {
-			GameObject effect = Instantiate (fontObject, position + new Vector3 (0, 1, -5), Quaternion.Euler (0, 0, 0)) as GameObject;
+			GameObject effect = Instantiate (fontObject, position + new Vector3 (0, 1, -5), Quaternion.Euler (0, 0, 0));
 			effect.GetComponent<SpriteRenderer> ().sprite = spriteList [3];
 			if (isPlaySound == false) {
 				isPlaySound = true;
@@ -71,7 +71,7 @@ public class FontEffect : MonoBehaviour {
 		}
 		//黄が下がったら
 		if (Yellow < 0) {
-			GameObject effect = Instantiate (fontObject, position + new Vector3 (0, -1, -5), Quaternion.Euler (0, 0, 0)) as GameObject;
+			GameObject effect = Instantiate (fontObject, position + new Vector3 (0, -1, -5), Quaternion.Euler (0, 0, 0));
 			effect.GetComponent<SpriteRenderer> ().sprite = spriteList [4];
 			if (isPlaySound == false) {
 				isPlaySound = true;
@@ -80,7 +80,7 @@ public class FontEffect : MonoBehaviour {
 		}
 		//黄が上がったら
 		if (Yellow > 0) {
-			GameObject effect = Instantiate (fontObject, position + new Vector3 (0, 1, -5), Quaternion.Euler (0, 0, 0)) as GameObject;
+			GameObject effect = Instantiate (fontObject, position + new Vector3 (0, 1, -5), Quaternion.Euler (0, 0, 0));
 			effect.GetComponent<SpriteRenderer> ().sprite = spriteList [5];
 			if (isPlaySound == false) {
 				isPlaySound = true;

@@ -93,7 +93,7 @@ public class Star : StartBase{
 		if (collider.gameObject.tag == "Star") {
 
 			//破壊エフェクト発生
-			GameObject star =Instantiate (Crash, this.transform.position, Quaternion.identity)as GameObject;
+			GameObject star =Instantiate (Crash, this.transform.position, Quaternion.identity);
 			//自分が初めて壊れた星かどうか
 			if (Break == false) {
 				//相手の星のスクリプトを取得

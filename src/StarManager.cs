@@ -90,7 +90,7 @@ public class StarManager : MonoBehaviour
             int num = Random.Range(0, createPosition.Length);
             int num2 = Random.Range(0, starList.Length);
 
-            GameObject star = Instantiate(starList[createList[createListNumber]], createPosition[num].transform.position, createPosition[num].transform.rotation) as GameObject;
+            GameObject star = Instantiate(starList[createList[createListNumber]], createPosition[num].transform.position, createPosition[num].transform.rotation);
             star.transform.parent = Stars.transform;
 
             star = null;

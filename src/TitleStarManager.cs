@@ -39,7 +39,7 @@ public class TitleStarManager : MonoBehaviour
         {
             int num = Random.Range(0, createPosition.Length);
 
-            GameObject star = Instantiate(starList[PatternStaffStars[count]], createPosition[num].transform.position, createPosition[num].transform.rotation) as GameObject;
+            GameObject star = Instantiate(starList[PatternStaffStars[count]], createPosition[num].transform.position, createPosition[num].transform.rotation);
             star.transform.parent = Stars.transform;
 
             star = null;
