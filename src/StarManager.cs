@@ -45,9 +45,8 @@ public class StarManager : MonoBehaviour
         //星生成時間を調整
         time = createTime;
         //生成する星の配列を作成
-        int[] starNum = new int[R_Num + G_Num + Y_Num];
         // With all counts at zero the list is empty, and the first spawn would index past its end.
-        createList = starNum;
+        createList = new int[R_Num + G_Num + Y_Num];
 
         int j=0;
 
