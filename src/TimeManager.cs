@@ -39,11 +39,11 @@ public class TimeManager : MonoBehaviour {
 	private bool   process;
 
 	//ゴング音
-	private AudioSource audioSouece;
+	private AudioSource audioSource;
 
     //カウントダウンの数
     private GameObject CountDown;
-    private Image spCountDowon;
+    private Image spCountDown;
     private int downCount;
 
     public bool isCountDown;
@@ -81,7 +81,7 @@ public class TimeManager : MonoBehaviour {
 		process = false;
 
         CountDown = GameObject.Find("CountDown");
-        spCountDowon = CountDown.GetComponent<Image>();
+        spCountDown = CountDown.GetComponent<Image>();
         // The countdown shows Sprites[2], [1], [0] as downCount drops from 3.
         downCount = 3;
         isCountDown = true;
@@ -103,7 +103,7 @@ public class TimeManager : MonoBehaviour {
 	void Update () {
 
         // Runs every frame, but only acts once downCount has reached zero.
-        SceneManager();
+        EndCountDown();
 
         if(downCount > 0)
             TimeCountDown();
@@ -122,13 +122,13 @@ public class TimeManager : MonoBehaviour {
         {            
                 downCount--;
                 // Decrement before the lookup so the sprite shown matches the new count.
-                spCountDowon.sprite = Sprites[downCount];
+                spCountDown.sprite = Sprites[downCount];
                 time = 0;
             
         }
     }
 
-    void SceneManager()
+    void EndCountDown()
     {
         if (downCount == 0)
         {
@@ -137,7 +137,7 @@ public class TimeManager : MonoBehaviour {
             {
 
                 // Scaling to zero hides the countdown image without disabling its object.
-                spCountDowon.rectTransform.localScale = new Vector3(0, 0, 1);
+                spCountDown.rectTransform.localScale = new Vector3(0, 0, 1);
                 isCountDown = false;
             }
         }
