@@ -93,13 +93,13 @@ public class Star : StartBase{
 		if (collider.gameObject.tag == "Star") {
 
 			//破壊エフェクト発生
-			GameObject star =Instantiate (Crash, this.transform.position, Quaternion.identity);
+			GameObject crash =Instantiate (Crash, this.transform.position, Quaternion.identity);
 			//自分が初めて壊れた星かどうか
 			if (Break == false) {
 				//相手の星のスクリプトを取得
 				collider.GetComponent<Star> ().SeStop ();
 				//効果音を鳴らす
-				star.GetComponent<StarBreak>().SoundPlay();
+				crash.GetComponent<StarBreak>().SoundPlay();
 				Break = true;
 			}
 
