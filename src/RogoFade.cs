@@ -7,7 +7,7 @@ public class RogoFade : MonoBehaviour {
 
     Color BC;
 
-    int Faze = 0;
+    int Phase = 0;
     public float timer = 0;
     // Use this for initialization
     void Start () {
@@ -23,12 +23,12 @@ public class RogoFade : MonoBehaviour {
         // The alpha is applied before the phase step, so each change shows one frame later.
         Black.color = new Color(0f, 0f, 0f, A);
 
-        switch(Faze)
+        switch(Phase)
         {
             case 0://フェードイン
                 // About 100 frames from opaque to clear, whatever the frame time.
                 A -= 0.01f;
-                if (A <= 0) { Faze++; }
+                if (A <= 0) { Phase++; }
                 break;
 
             case 1://待つ
@@ -38,13 +38,13 @@ public class RogoFade : MonoBehaviour {
                 {
                     // The timer is cleared so phase 3 counts its own second from zero.
                     timer = 0;
-                    Faze++;
+                    Phase++;
                 }
                 break;
 
             case 2://フェードアウト
                 A += 0.01f;
-                if (A >= 1) { Faze++; }
+                if (A >= 1) { Phase++; }
                 break;
 
             case 3://シーン移動
